@@ -30,7 +30,7 @@ namespace WebMonDataImporterTool
                 DataImporterServiceClient importer = new DataImporterServiceClient();                
                 importer.Open();
 
-                if ( settings.DatabaseType.GetValueOrDefault() == DatabaseType.FireBirdDatabase )
+                if ( settings.DatabaseType.GetValueOrDefault() == DatabaseType.Firebird )
                 {
                     // Firebird jobs always get Firebird authentication, whatever was chosen; this
                     // overwrites the caller's settings object too.

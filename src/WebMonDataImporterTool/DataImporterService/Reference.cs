@@ -50,6 +50,83 @@ namespace WebMonDataImporterTool.DataImporterService {
         MsSql = 1,
     }
     
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="AuthentificationType", Namespace="http://www.vendor.example/WebMonitor/Services/")]
+    public enum AuthentificationType : int {
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        WindowsAuthentification = 0,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        SQLServerAuthentification = 1,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        FirebirdAuthentification = 2,
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="DataImporterSettings", Namespace="http://www.vendor.example/WebMonitor/Services/")]
+    [System.SerializableAttribute()]
+    public partial class DataImporterSettings : object {
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public WebMonDataImporterTool.DataImporterService.DataImporterType Type { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public WebMonDataImporterTool.DataImporterService.DatabaseSettings DatabaseSettings { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Nullable<System.DateTime> StartDate { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.DateTime EndDate { get; set; }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="DatabaseSettings", Namespace="http://www.vendor.example/WebMonitor/Services/")]
+    [System.SerializableAttribute()]
+    public partial class DatabaseSettings : object {
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public WebMonDataImporterTool.DataImporterService.DatabaseType DatabaseType { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string EmbededDatabasePath { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string SQLServerAddress { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public WebMonDataImporterTool.DataImporterService.AuthentificationType AuthentificationType { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string UserName { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Password { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string DatabaseName { get; set; }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="DataImporterProgress", Namespace="http://www.vendor.example/WebMonitor/Services/")]
+    [System.SerializableAttribute()]
+    public partial class DataImporterProgress : object {
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public int Progress { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public WebMonDataImporterTool.DataImporterService.DataImporterStatusType Status { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string LastError { get; set; }
+    }
+    
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ServiceModel.ServiceContractAttribute(Namespace="http://www.vendor.example/WebMonitor/Services/", ConfigurationName="DataImporterService.IDataImporterService")]
     public interface IDataImporterService {
@@ -63,5 +140,25 @@ namespace WebMonDataImporterTool.DataImporterService {
         [System.ServiceModel.OperationContractAttribute(Action="http://www.vendor.example/WebMonitor/Services/IDataImporterService/GetJobProgress", ReplyAction="http://www.vendor.example/WebMonitor/Services/IDataImporterService/GetJobProgressRespo" +
             "nse")]
         WebMonDataImporterTool.DataImporterService.DataImporterProgress GetJobProgress(int jobId);
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    public partial class DataImporterServiceClient : System.ServiceModel.ClientBase<WebMonDataImporterTool.DataImporterService.IDataImporterService>, WebMonDataImporterTool.DataImporterService.IDataImporterService {
+        
+        public DataImporterServiceClient() {
+        }
+        
+        public int StartJob(WebMonDataImporterTool.DataImporterService.DataImporterSettings settings) {
+            return base.Channel.StartJob(settings);
+        }
+        
+        public void StopJob(int jobId) {
+            base.Channel.StopJob(jobId);
+        }
+        
+        public WebMonDataImporterTool.DataImporterService.DataImporterProgress GetJobProgress(int jobId) {
+            return base.Channel.GetJobProgress(jobId);
+        }
     }
 }
