@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -45,12 +46,34 @@ namespace WebMonDataImporterTool.Tests
             Form.FormClosed += (sender, e) => timer.Stop();
         }
 
-        public static void Run(Settings settings, Action<Ui> body)
+        /// <summary>
+        /// Mono's WinForms marshals to the thread that first made a WindowsFormsSynchronizationContext,
+        /// so every test runs on this one UI thread.
+        /// </summary>
+        private static readonly BlockingCollection<Action> uiWork = StartUiThread();
+
+        private static BlockingCollection<Action> StartUiThread()
         {
-            Exception error = null;
+            BlockingCollection<Action> work = new BlockingCollection<Action>();
             Thread thread = new Thread(() =>
             {
                 SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                foreach (Action action in work.GetConsumingEnumerable())
+                {
+                    action();
+                }
+            }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            return work;
+        }
+
+        public static void Run(Settings settings, Action<Ui> body)
+        {
+            Exception error = null;
+            ManualResetEvent done = new ManualResetEvent(false);
+            uiWork.Add(() =>
+            {
                 Ui ui = null;
                 try
                 {
@@ -70,15 +93,21 @@ namespace WebMonDataImporterTool.Tests
                         ui.Form.Close();
                         ui.Pump(() => ui.Form.IsDisposed, 5000, false);
                     }
+                    done.Set();
                 }
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
+            done.WaitOne();
             if (error != null)
             {
                 throw new Exception("UI test failed", error);
             }
+        }
+
+        public static string NewFolder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            return folder;
         }
 
         public T Find<T>(string name) where T : Control
@@ -98,6 +127,14 @@ namespace WebMonDataImporterTool.Tests
         {
             Wizard.btnNext.PerformClick();
             Pump(() => false, 200, false);
+        }
+
+        public void GoToFolderPage(string version)
+        {
+            Next();
+            Find<RadioButton>(version).Checked = true;
+            Next();
+            Assert.Equal("wizardPageSelectFolder", Shown.Name);
         }
 
         public void Pump(Func<bool> until, int timeoutMilliseconds = 20000, bool mustHappen = true)

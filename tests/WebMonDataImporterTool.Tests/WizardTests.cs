@@ -11,21 +11,6 @@ namespace WebMonDataImporterTool.Tests
     {
         private const string installFolder = "/opt/WebMonitor/";
 
-        private static string NewFolder()
-        {
-            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(folder);
-            return folder;
-        }
-
-        private static void GoToFolderPage(Ui ui, string version)
-        {
-            ui.Next();
-            ui.Find<RadioButton>(version).Checked = true;
-            ui.Next();
-            Assert.Equal("wizardPageSelectFolder", ui.Shown.Name);
-        }
-
         [Fact]
         public void StartsOnWelcomeAndNextShowsVersionPageWith2012()
         {
@@ -52,7 +37,7 @@ namespace WebMonDataImporterTool.Tests
             }
             Ui.Run(new Settings(), ui =>
             {
-                GoToFolderPage(ui, "rbWebMon2012");
+                ui.GoToFolderPage("rbWebMon2012");
                 Assert.True(ui.Find<RadioButton>("rbFirebird").Checked);
                 Assert.Equal(Path.Combine(installFolder + "Data", "WEBMON.FDB"), ui.Find<TextBox>("edPath").Text);
                 Assert.True(ui.Find<RadioButton>("rbSqlServer").Enabled);
@@ -73,11 +58,11 @@ namespace WebMonDataImporterTool.Tests
         [Fact]
         public void BrowsePutsTheChosenPathIntoTheBox()
         {
-            string folder = NewFolder();
+            string folder = Ui.NewFolder();
             File.WriteAllText(Path.Combine(folder, "OTHER.FDB"), "");
             Ui.Run(new Settings(), ui =>
             {
-                GoToFolderPage(ui, "rbWebMon2009");
+                ui.GoToFolderPage("rbWebMon2009");
                 TextBox edPath = ui.Find<TextBox>("edPath");
                 // The folder dialog opens at the folder of the typed path and OK takes it.
                 edPath.Text = Path.Combine(folder, "history.db");
@@ -105,10 +90,10 @@ namespace WebMonDataImporterTool.Tests
         [Fact]
         public void NextChecksTheEmbeddedPath()
         {
-            string folder = NewFolder();
+            string folder = Ui.NewFolder();
             Ui.Run(new Settings(), ui =>
             {
-                GoToFolderPage(ui, "rbWebMon2009");
+                ui.GoToFolderPage("rbWebMon2009");
                 TextBox edPath = ui.Find<TextBox>("edPath");
                 edPath.Text = Path.Combine(folder, "missing");
                 ui.Next();
@@ -138,11 +123,11 @@ namespace WebMonDataImporterTool.Tests
         [Fact]
         public void BackReturnsAndWelcomeSkipsToTheFirstMissingValue()
         {
-            string database = Path.Combine(NewFolder(), "WEBMON.FDB");
+            string database = Path.Combine(Ui.NewFolder(), "WEBMON.FDB");
             File.WriteAllText(database, "");
             Ui.Run(new Settings(), ui =>
             {
-                GoToFolderPage(ui, "rbWebMon2012");
+                ui.GoToFolderPage("rbWebMon2012");
                 TextBox edPath = ui.Find<TextBox>("edPath");
                 edPath.Text = database;
                 ui.Next();
