@@ -260,9 +260,9 @@ namespace WebMonDataImporterTool
             }
 
             // && binds tighter than ||. The page is left either when Firebird is chosen and
-            // ValidateFolder passes, or when a SQL Server test has already passed. ValidateFolder,
-            // with its message boxes, runs only in the Firebird case.
-            if (settings.DatabaseType == DataImporterService.DatabaseType.Firebird && settings.DatabaseType != null && ValidateFolder(importedSelectedVersion, dbSettings.EmbededDatabasePath) || validSqlServerSettings)
+            // ValidateFolder passes, or when SQL Server is chosen and its test has passed.
+            // ValidateFolder, with its message boxes, runs only in the Firebird case.
+            if (settings.DatabaseType == DataImporterService.DatabaseType.Firebird && settings.DatabaseType != null && ValidateFolder(importedSelectedVersion, dbSettings.EmbededDatabasePath) || settings.DatabaseType == DataImporterService.DatabaseType.MsSql && validSqlServerSettings)
             {
                 // Values are copied into settings only after validation, so a rejected path or
                 // connection never reaches the importer.

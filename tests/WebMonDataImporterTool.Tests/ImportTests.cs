@@ -35,7 +35,7 @@ namespace WebMonDataImporterTool.Tests
         [Fact]
         public void ImportFollowsTheJobToTheFinishPage()
         {
-            using (new ImporterService())
+            using (StandIn.ImporterService())
             {
                 Ui.Run(new Settings(), ui =>
                 {
@@ -65,7 +65,7 @@ namespace WebMonDataImporterTool.Tests
         public void GivenSettingsGoStraightToTheImportAndAFailedJobIsShown()
         {
             string missing = Path.Combine(Ui.NewFolder(), "WMONHISTORY.FDB");
-            using (ImporterService service = new ImporterService())
+            using (StandIn service = StandIn.ImporterService())
             {
                 Ui.Run(Given(missing, new DateTime(2012, 3, 1)), ui =>
                 {
@@ -93,7 +93,7 @@ namespace WebMonDataImporterTool.Tests
         [Fact]
         public void LeavingDuringTheImportStopsTheJob()
         {
-            using (ImporterService service = new ImporterService())
+            using (StandIn service = StandIn.ImporterService())
             {
                 Ui.Run(Given(NewDatabase(), DateTime.Today), ui =>
                 {
@@ -124,7 +124,7 @@ namespace WebMonDataImporterTool.Tests
             settings.AuthentificationType = AuthentificationType.WindowsAuthentification;
             Assert.Null(importer.GetProgress());
 
-            using (new ImporterService())
+            using (StandIn.ImporterService())
             {
                 importer.Start(settings);
                 Assert.Equal(AuthentificationType.FirebirdAuthentification, settings.AuthentificationType);
