@@ -81,7 +81,9 @@ namespace WebMonDataImporterTool
             {
                 try
                 {
-                    dataImporter.Stop();
+                    // Called off the UI thread: under Mono a service call made on it waits on
+                    // continuations that are posted back to it, and hangs until its timeout.
+                    System.Threading.Tasks.Task.Run(() => dataImporter.Stop()).Wait();
                 }
                 catch (Exception ex)
                 {

@@ -32,6 +32,16 @@ namespace WebMonDataImporterTool.Tests
             return ui.Messages[seen];
         }
 
+        /// <summary>
+        /// Presses Next, waits until the passed test has moved on to the start-date page, and goes Back.
+        /// </summary>
+        private static void PassTheTestAndGoBack(Ui ui)
+        {
+            ui.Next();
+            ui.Pump(() => ui.Shown.Name == "wizardPageSelectStartDate");
+            ui.Wizard.btnBack.PerformClick();
+        }
+
         [Fact]
         public void PassedTestMovesOnAndTheImportRunsWithIt()
         {
@@ -89,17 +99,12 @@ namespace WebMonDataImporterTool.Tests
                 Ui.Run(new Settings(), ui =>
                 {
                     ChooseSqlServer(ui, port, "WebMon2012", "secret");
-                    ui.Next();
-                    ui.Pump(() => ui.Shown.Name == "wizardPageSelectStartDate");
-
-                    ui.Wizard.btnBack.PerformClick();
+                    PassTheTestAndGoBack(ui);
                     ui.Find<TextBox>("txtPassword").Text = "wrong";
                     Assert.Equal(Properties.Resources.WebMonLoginFailed, TestFails(ui));
 
                     ui.Find<TextBox>("txtPassword").Text = "secret";
-                    ui.Next();
-                    ui.Pump(() => ui.Shown.Name == "wizardPageSelectStartDate");
-                    ui.Wizard.btnBack.PerformClick();
+                    PassTheTestAndGoBack(ui);
                     ui.Find<RadioButton>("rbWindowsAuth").Checked = true;
                     Assert.Equal(Properties.Resources.WebMonInvalidSqlConnectionData, TestFails(ui));
                 });
@@ -115,10 +120,7 @@ namespace WebMonDataImporterTool.Tests
                 Ui.Run(new Settings(), ui =>
                 {
                     ChooseSqlServer(ui, port, "WebMon2012", "secret");
-                    ui.Next();
-                    ui.Pump(() => ui.Shown.Name == "wizardPageSelectStartDate");
-
-                    ui.Wizard.btnBack.PerformClick();
+                    PassTheTestAndGoBack(ui);
                     ui.Find<RadioButton>("rbFirebird").Checked = true;
                     ui.Find<TextBox>("edPath").Text = Path.Combine(Ui.NewFolder(), "WEBMON.FDB");
                     ui.Next();
