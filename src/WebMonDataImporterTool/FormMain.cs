@@ -132,6 +132,7 @@ namespace WebMonDataImporterTool
             else if (string.IsNullOrWhiteSpace(settings.EmbededDatabasePath))
             {
                 e.Page = wizardPageSelectFolder;
+                SetCheckedVersion(settings.ImporterType.Value);
 
                 // At this point the saved path is blank, so SetPath fills in the version's default
                 // from the registry.
@@ -143,6 +144,8 @@ namespace WebMonDataImporterTool
             else if (settings.StartDate == null)
             {
                 e.Page = wizardPageSelectStartDate;
+                SetCheckedVersion(settings.ImporterType.Value);
+                SetPath(settings.EmbededDatabasePath, settings.ImporterType.Value);
                 SetStartDate(settings.StartDate);
             }
             else
@@ -667,6 +670,9 @@ namespace WebMonDataImporterTool
         /// is true, so the page can be left.
         /// </summary>
         private void ValidateSqlDatabaseSettingsCompleted(IAsyncResult ar) {
+            // Under Mono a message box shown by the test leaves its synchronization context on this
+            // thread-pool thread, and service calls that continue on the thread later hang on it.
+            SynchronizationContext.SetSynchronizationContext(null);
             System.Runtime.Remoting.Messaging.AsyncResult result = (System.Runtime.Remoting.Messaging.AsyncResult)ar;
             Func<DataImporterService.DataImporterType, DataImporterService.DatabaseSettings, bool> caller =
                 (Func<DataImporterService.DataImporterType, DataImporterService.DatabaseSettings, bool>)result.AsyncDelegate;
@@ -681,7 +687,7 @@ namespace WebMonDataImporterTool
         {
             // A connection attempt gives up after 20 seconds. For Windows authentication the
             // current user's credentials are used, and no user name or password is added.
-            string connectionString = string.Format("Connection Timeout=20; Data Source={0}; Initial Catalog=\"{1}\";", configuration.SQLServerAddress, configuration.DatabaseName);
+            string connectionString = new System.Data.SqlClient.SqlConnectionStringBuilder { ConnectTimeout = 20, DataSource = configuration.SQLServerAddress, InitialCatalog = configuration.DatabaseName }.ConnectionString + ";";
                         
             if (configuration.AuthentificationType == DataImporterService.AuthentificationType.WindowsAuthentification)
             {
@@ -689,7 +695,7 @@ namespace WebMonDataImporterTool
             }
             else
             {
-                connectionString += string.Format("Trusted_Connection=False; User ID={0}; Password={1};", configuration.UserName, configuration.Password);
+                connectionString += new System.Data.SqlClient.SqlConnectionStringBuilder { IntegratedSecurity = false, UserID = configuration.UserName, Password = configuration.Password }.ConnectionString;
             }
 
             return connectionString;
@@ -767,11 +773,11 @@ namespace WebMonDataImporterTool
                     edPath.AutoCompleteSource = AutoCompleteSource.FileSystem;
                     break;
                 default:
+                    edPath.AutoCompleteSource = AutoCompleteSource.None;
                     break;
             }
 
             edPath.Text = path;
-            edPath.AutoCompleteSource = AutoCompleteSource.None;
         }
 
         /// <summary>

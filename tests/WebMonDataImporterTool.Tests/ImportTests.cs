@@ -76,6 +76,25 @@ namespace WebMonDataImporterTool.Tests
                     Assert.Equal(string.Format(Properties.Resources.ImportFailedInfo, Properties.Resources.StatusErrorOccurred,
                         "The database file was not found: " + missing), finish.PageText);
                 });
+
+                // The pages skipped on the way show the given version and path.
+                Ui.Run(Given(missing, null), ui =>
+                {
+                    ui.Next();
+                    Assert.Equal("wizardPageSelectStartDate", ui.Shown.Name);
+                    ui.Next();
+                    ImportToTheEnd(ui);
+                    Assert.True(service.Said("Job 1: From2011 from " + missing));
+                });
+                string database = NewDatabase();
+                Ui.Run(Given(null, new DateTime(2012, 3, 1)), ui =>
+                {
+                    ui.Next();
+                    ui.Find<TextBox>("edPath").Text = database;
+                    ui.Next();
+                    ImportToTheEnd(ui);
+                    Assert.True(service.Said("Job 2: From2011 from " + database));
+                });
             }
         }
 

@@ -88,6 +88,15 @@ namespace WebMonDataImporterTool.Tests
                     Assert.Equal(Properties.Resources.WebMonInvalidSqlConnectionData, TestFails(ui));
                 });
             }
+            // The threads that showed those messages go on serving the importer's service calls.
+            using (StandIn.ImporterService())
+            {
+                DataImporter importer = new DataImporter();
+                for (int call = 0; call < 10; call++)
+                {
+                    importer.Stop();
+                }
+            }
         }
 
         [Fact]
