@@ -34,7 +34,7 @@ namespace WebMonDataImporterTool
             this.backgroundWorker = new System.ComponentModel.BackgroundWorker();
             this.wizard = new Gui.Wizard.Wizard();
             this.wizardPageSelectVersion = new Gui.Wizard.WizardPage();
-            this.label1 = new System.Windows.Forms.Label();
+            this.lblWebMon2012Info = new System.Windows.Forms.Label();
             this.rbWebMon2012 = new System.Windows.Forms.RadioButton();
             this.lblWebMon2011R3Info = new System.Windows.Forms.Label();
             this.rbWebMon2011R3 = new System.Windows.Forms.RadioButton();
@@ -128,7 +128,7 @@ namespace WebMonDataImporterTool
             // 
             // wizardPageSelectVersion
             // 
-            this.wizardPageSelectVersion.Controls.Add(this.label1);
+            this.wizardPageSelectVersion.Controls.Add(this.lblWebMon2012Info);
             this.wizardPageSelectVersion.Controls.Add(this.rbWebMon2012);
             this.wizardPageSelectVersion.Controls.Add(this.lblWebMon2011R3Info);
             this.wizardPageSelectVersion.Controls.Add(this.rbWebMon2011R3);
@@ -144,10 +144,10 @@ namespace WebMonDataImporterTool
             this.wizardPageSelectVersion.CloseFromNext += new Gui.Wizard.PageEventHandler(this.wizardPageSelectVersion_CloseFromNext);
             this.wizardPageSelectVersion.Enter += new System.EventHandler(this.wizardPageSelectVersion_Enter);
             // 
-            // label1
+            // lblWebMon2012Info
             // 
-            resources.ApplyResources(this.label1, "label1");
-            this.label1.Name = "label1";
+            resources.ApplyResources(this.lblWebMon2012Info, "lblWebMon2012Info");
+            this.lblWebMon2012Info.Name = "lblWebMon2012Info";
             // 
             // rbWebMon2012
             // 
@@ -552,7 +552,7 @@ namespace WebMonDataImporterTool
         private Gui.Wizard.WizardPage wizardPageFinish;
         private System.ComponentModel.BackgroundWorker backgroundWorker;
         private Gui.Wizard.InfoPage infoPageFinish;
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label lblWebMon2012Info;
         private System.Windows.Forms.RadioButton rbWebMon2012;
         private System.Windows.Forms.Label lblDatabaseType;
         private System.Windows.Forms.RadioButton rbSqlServer;
