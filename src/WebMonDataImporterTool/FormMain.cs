@@ -799,8 +799,7 @@ namespace WebMonDataImporterTool
             {
                 // Without a saved date, the default is the same day one year before today, with
                 // the time of day dropped.
-                DateTime yearEarlier = DateTime.Today;
-                dateTime = yearEarlier.AddYears(-1);
+                dateTime = DateTime.Today.AddYears(-1);
             }
             dateTimePicker.Value = ((DateTime)dateTime).Date;
         }
