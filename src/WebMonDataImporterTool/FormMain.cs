@@ -687,18 +687,20 @@ namespace WebMonDataImporterTool
         {
             // A connection attempt gives up after 20 seconds. For Windows authentication the
             // current user's credentials are used, and no user name or password is added.
-            string connectionString = new System.Data.SqlClient.SqlConnectionStringBuilder { ConnectTimeout = 20, DataSource = configuration.SQLServerAddress, InitialCatalog = configuration.DatabaseName }.ConnectionString + ";";
+            System.Data.SqlClient.SqlConnectionStringBuilder connectionString = new System.Data.SqlClient.SqlConnectionStringBuilder { ConnectTimeout = 20, DataSource = configuration.SQLServerAddress, InitialCatalog = configuration.DatabaseName };
                         
             if (configuration.AuthentificationType == DataImporterService.AuthentificationType.WindowsAuthentification)
             {
-                connectionString += "Trusted_Connection=Yes";
+                connectionString.IntegratedSecurity = true;
             }
             else
             {
-                connectionString += new System.Data.SqlClient.SqlConnectionStringBuilder { IntegratedSecurity = false, UserID = configuration.UserName, Password = configuration.Password }.ConnectionString;
+                connectionString.IntegratedSecurity = false;
+                connectionString.UserID = configuration.UserName;
+                connectionString.Password = configuration.Password;
             }
 
-            return connectionString;
+            return connectionString.ConnectionString;
         }
 
         /// <summary>
